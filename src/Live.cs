@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Live : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	public void LoseAnimation()
+	{
+		rigidbody.useGravity = true;	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Spins one degree per frame, so the speed depends on frame rate.
+		transform.Rotate(new Vector3(0,1,0));
+	}
+}

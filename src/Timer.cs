@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Timer
+{
+	private float BeginingTime;
+	
+	public void RestartTimer ()
+	{
+		BeginingTime = Time.time;
+	}
+	
+	public float GetTimer ()
+	{
+		float Time;
+		
+		Time = UnityEngine.Time.time - BeginingTime;
+		
+		return Time;
+	}
+	
+	/// <summary>
+	/// This test is strictly greater, so at exactly value seconds it returns false.
+	/// </summary>
+	public bool TimerExcededTime (float value) 
+	{
+		if (UnityEngine.Time.time - BeginingTime > value) 
+		{
+			return true;
+		}
+		return false;
+	}
+	
+}
