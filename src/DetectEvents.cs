@@ -1,0 +1,7 @@
+/// <summary>
+/// Which button events ButtonManager reports.
+/// </summary>
+public enum DetectEvents
+{
+	PressedAndOver
+}

@@ -1,0 +1,7 @@
+public enum MyFont
+{
+	SoccerBigRed,
+	SoccerSmallBlack,
+	SoccerSmallRed,
+	SoccerSmallWhite
+}

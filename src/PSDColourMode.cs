@@ -1,0 +1,7 @@
+/// <summary>
+/// Colour mode numbers as the file format stores them.
+/// </summary>
+public enum PSDColourMode
+{
+	RGB = 3
+}
