@@ -35,6 +35,27 @@ public class Panel : MonoBehaviour {
 				}
 				
 				break;
+			case "NewGame":
+				LocalizationsController.instance.NewGameUpdates();
+				break;
+			case "Options":
+				LocalizationsController.instance.SettingUpdates();
+				break;
+			case "HighScores":
+				LocalizationsController.instance.HighScoresUpdates();
+				break;
+			case "Tutorial1":
+				LocalizationsController.instance.Tutorial1Updates();
+				break;
+			case "Tutorial2":
+				LocalizationsController.instance.Tutorial2Updates();
+				break;
+			case "Tutorial3":
+				LocalizationsController.instance.Tutorial3Updates();
+				break;
+			case "GameOver":
+				LocalizationsController.instance.GameOverUpdate();
+				break;
 		}
 		 
 		// Goes out after activation so the newly active children get it, and children without a

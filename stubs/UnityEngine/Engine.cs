@@ -62,6 +62,9 @@ namespace UnityEngine
 			Resources.cache.Clear();
 			QualitySettings.antiAliasing = 0;
 			Application.quitRequested = false;
+			Application.systemLanguage = SystemLanguage.English;
+			Screen.width = 960;
+			Screen.height = 640;
 			TouchScreenKeyboard.open = null;
 		}
 
