@@ -43,6 +43,7 @@ public static class Program
 		Scene.Build();
 		Engine.LoadScene();
 		Engine.RunSeconds(1);
+		Console.WriteLine("device: " + DeviceDetector.instance.deviceType);
 	}
 
 	/// <summary>One typed line; false when it is not understood.</summary>
@@ -155,6 +156,7 @@ public static class Program
 			Engine.Frame();
 		}
 		Input.SetFinger(Away, false);
+		Engine.RunSeconds(0.5f);
 		return true;
 	}
 

@@ -49,6 +49,7 @@ public class EverythingManager : MonoBehaviour
 		
 		PluginManagerScript.Instance.EnableAdBanner += new PluginManagerScript.EnableAdBannerEventHandler (EnableMobclix);
 		PluginManagerScript.Instance.DisableAdBanner += new PluginManagerScript.DisableAdBannerEventHandler (DisableMobclix);
+		EtceteraAndroidManager.mailFinishedEvent += MailFinished;
 
 		
 		// Set after the event hookups, so other scripts reading instance in their own Start may
@@ -93,7 +94,7 @@ public class EverythingManager : MonoBehaviour
 		
 	     yield return new WaitForSeconds(1.0f);
 		   
-		
+		AdvertisementHandler.ShowAds();
 	}
 	
 	
@@ -125,10 +126,21 @@ public class EverythingManager : MonoBehaviour
 	
 	public void moveTitleSettingsToUp ()
 	{
+		SetHeight(title, TITLE_UP_Y);
+		SetHeight(settings, SETTINGS_UP_Y);
 	}
 	
 	public void moveTitleSettingsToDown ()
 	{
+		SetHeight(title, TITLE_DOWN_Y);
+		SetHeight(settings, SETTINGS_DOWN_Y);
+	}
+	
+	void SetHeight (GameObject target, float y)
+	{
+		Vector3 pos = target.transform.localPosition;
+		pos.y = y;
+		target.transform.localPosition = pos;
 	}
 	
 

@@ -14,6 +14,7 @@ public static class StandIns
 		EtceteraAndroid.alertOpen = false;
 		EtceteraAndroidManager.alertButtonClickedEvent = null;
 		EtceteraAndroidManager.alertCancelledEvent = null;
+		EtceteraAndroidManager.mailFinishedEvent = null;
 		AdvertisementHandler.enabled = AdvertisementHandler.shown = false;
 		Store.purchases.Clear();
 	}

@@ -1,5 +1,6 @@
 // Stand-in for the EtceteraAndroid native dialogs and mail plug-in: the dialog and the mail are
-// printed; the user's answer comes from the host through Answer or Cancel.
+// printed; the user's answer comes from the host through Answer or Cancel, and a composed mail
+// counts as sent at once.
 using System;
 
 public static class EtceteraAndroid
@@ -15,6 +16,10 @@ public static class EtceteraAndroid
 	public static void showEmailComposer(string toAddress, string subject, string text, bool isHTML)
 	{
 		Console.WriteLine("[Mail] to " + toAddress + ", subject: " + subject + "\n" + text);
+		if (EtceteraAndroidManager.mailFinishedEvent != null)
+		{
+			EtceteraAndroidManager.mailFinishedEvent("sent");
+		}
 	}
 
 	/// <summary>The host: the user pressed the button with this label. False when no dialog is open.</summary>
@@ -52,4 +57,5 @@ public static class EtceteraAndroidManager
 {
 	public static Action<string> alertButtonClickedEvent;
 	public static Action alertCancelledEvent;
+	public static Action<string> mailFinishedEvent;
 }
