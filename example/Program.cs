@@ -156,7 +156,7 @@ public static class Program
 			Engine.Frame();
 		}
 		Input.SetFinger(Away, false);
-		Engine.RunSeconds(0.5f);
+		Engine.RunSeconds(0.2f);
 		return true;
 	}
 
@@ -187,14 +187,20 @@ public static class Program
 		return false;
 	}
 
-	/// <summary>The open screen and every label that an active camera shows.</summary>
+	/// <summary>The open screen, every label that an active camera shows, and the lives left.</summary>
 	public static string Look()
 	{
 		System.Text.StringBuilder s = new System.Text.StringBuilder();
 		Panel current = PanelManager.instance.currentPanel;
 		s.AppendLine("screen: " + (current != null && current.gameObject.active ? current.name : "none"));
+		int lives = 0;
 		foreach (GameObject go in Engine.objects)
 		{
+			Live live = go.active && go.inScene ? go.GetComponent<Live>() : null;
+			if (live != null && !live.rigidbody.useGravity && OnScreen(go.transform))
+			{
+				lives++;
+			}
 			SpriteText label = go.active && go.inScene ? go.GetComponent<SpriteText>() : null;
 			if (label != null && label.text.Length > 0 && OnScreen(go.transform))
 			{
@@ -212,6 +218,10 @@ public static class Program
 					}
 				}
 			}
+		}
+		if (lives > 0)
+		{
+			s.AppendLine("  lives: " + lives);
 		}
 		return s.ToString();
 	}

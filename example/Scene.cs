@@ -224,8 +224,8 @@ public static class Scene
 		Add<CustomTextLabel>(banner).text = CustomText.LevelPlusNumber;
 		Clips(banner, "NextLevelAnimation", 3f);
 
-		// Lives, bottom left of the screen.
-		GameObject livesParent = Node("Lives", null, -1.2f, 99.1f);
+		// Lives, bottom left of the match's bar.
+		GameObject livesParent = Node("Lives", uiPanel.transform, -1.2f, -0.9f);
 		livesParent.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 		GameObject lostLife = Node("LostLife", null, -1.2f, 99.1f);
 

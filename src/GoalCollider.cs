@@ -19,6 +19,7 @@ public class GoalCollider : MonoBehaviour
         if (!goal)
         {
             Sounds.instance.PlayGolSound();
+            KibiceAnimation.instance.GolaAnimation();
             goal = true;
             KickBall.instance.GoalAquired();
         }

@@ -82,7 +82,11 @@ public class UI : MonoBehaviour
 	
 	public void ShowBonusPoints()
 	{
-		
+		// One marker at each live left, for the 500 points it was worth.
+		for(int n = 0; n < LivesValue; n++)
+		{
+			AditionalPoints.Add(Instantiate(BonusBallPointsPrefab, lives[n].transform.position, Quaternion.identity) as Transform);
+		}
 	}
 	
 	/// <summary>
