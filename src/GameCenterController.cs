@@ -46,7 +46,7 @@ public class GameCenterController : MonoBehaviour
 		if ( Gree.Authorizer.IsAuthorized() ){
 			_result = string.Empty;
 			Gree.Score score2 = new Gree.Score(
-			"YOUR_LEADERBOARD_ID" , 
+			LeaderBoardID , 
 			(long)score );
 		score2.ReportScore(success =>	{
 				_result = "ReportScore(seconds) = " + success;
@@ -64,7 +64,7 @@ public class GameCenterController : MonoBehaviour
 			System.Collections.Hashtable options = new System.Collections.Hashtable ();
 			options.Add("app_id", "YOUR_APP_ID");
 			options.Add("user_id", Gree.Platform.GetLocalUser().id);
-			options.Add("leaderboard_id", "YOUR_LEADERBOARD_ID");
+			options.Add("leaderboard_id", LeaderBoardID);
 			options.Add("KeyMode", "2");
 			Gree.Dashboard.Launch(options);
 		}

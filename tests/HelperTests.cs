@@ -29,21 +29,29 @@ public class HelperTests
 		Application.systemLanguage = SystemLanguage.English;
 	}
 
-	[Fact]
-	public void ActivationAndChildSearchReachTheWholeTree()
+	/// <summary>root, its child and the child's child.</summary>
+	static GameObject[] Tree()
 	{
 		GameObject root = new GameObject("root");
 		GameObject child = new GameObject("child");
-		GameObject grandchild = new GameObject("target");
+		GameObject grandchild = new GameObject("grandchild");
 		child.transform.parent = root.transform;
 		grandchild.transform.parent = child.transform;
+		return new[] { root, child, grandchild };
+	}
+
+	[Fact]
+	public void ActivationAndChildSearchReachTheWholeTree()
+	{
+		GameObject[] tree = Tree();
+		GameObject root = tree[0], child = tree[1], grandchild = tree[2];
 
 		MyFunctions.MyFunctions.DeactivateObjectWithChilds(root);
 		Assert.False(root.active || child.active || grandchild.active);
 		MyFunctions.MyFunctions.ActivateObjectWithChilds(root);
 		Assert.True(root.active && child.active && grandchild.active);
 
-		Assert.Same(grandchild, MyFunctions.MyFunctions.GetChildByName(root, "target"));
+		Assert.Same(grandchild, MyFunctions.MyFunctions.GetChildByName(root, "grandchild"));
 		Assert.Null(MyFunctions.MyFunctions.GetChildByName(root, "root"));
 		Assert.Null(MyFunctions.MyFunctions.GetChildByName(root, "missing"));
 	}
@@ -51,11 +59,8 @@ public class HelperTests
 	[Fact]
 	public void MessageGoesToDirectChildrenOnly()
 	{
-		GameObject root = new GameObject("root");
-		GameObject child = new GameObject("child");
-		GameObject grandchild = new GameObject("grandchild");
-		child.transform.parent = root.transform;
-		grandchild.transform.parent = child.transform;
+		GameObject[] tree = Tree();
+		GameObject root = tree[0], child = tree[1], grandchild = tree[2];
 		Receiver near = child.AddComponent<Receiver>();
 		Receiver far = grandchild.AddComponent<Receiver>();
 		new GameObject("silent").transform.parent = root.transform;

@@ -10,6 +10,15 @@ public class KickTests
 	// Scores beside the centre target.
 	const string Aside = "swipe 480 100 400 420 0.33";
 
+	/// <summary>A match of one kick and then five misses.</summary>
+	static void PlayToGameOver(string firstKick)
+	{
+		MatchTests.StartMatch();
+		Game.Run(firstKick, "wait 2.5");
+		for (int i = 0; i < 5; i++)
+			Game.Run(FarRight, "wait 2.5");
+	}
+
 	[Fact]
 	public void SwipeKicksWithItsSpeedAndSideAndTheKeeperAndWallAnswer()
 	{
@@ -142,15 +151,12 @@ public class KickTests
 	[Fact]
 	public void TypedNameAndScoreGoToTheTopTenAndTheLeaderboard()
 	{
-		MatchTests.StartMatch();
-		Game.Run(Centre, "wait 2.5");
-		for (int i = 0; i < 5; i++)
-			Game.Run(FarRight, "wait 2.5");
+		PlayToGameOver(Centre);
 		Assert.Contains("[Keyboard] open: \"Player\"", Game.Run("tap NameButton"));
 		Game.Run("type Ala");
 		Assert.Equal("Ala", Game.Label("PlayerName"));
 
-		Assert.Contains("[Leaderboard] YOUR_LEADERBOARD_ID: 300", Game.Run("tap GameOverMenuButton"));
+		Assert.Contains("[Leaderboard] free-kick-top: 300", Game.Run("tap GameOverMenuButton"));
 		Assert.Equal("MainMenu", Game.CurrentScreen);
 		Assert.Equal("Ala", PlayerPrefs.GetString("Name0"));
 		Assert.Equal(300f, PlayerPrefs.GetFloat("Score0"));
@@ -164,10 +170,7 @@ public class KickTests
 	[Fact]
 	public void PlayAgainRecordsTheScoreAndStartsANewMatch()
 	{
-		MatchTests.StartMatch();
-		Game.Run(Aside, "wait 2.5");
-		for (int i = 0; i < 5; i++)
-			Game.Run(FarRight, "wait 2.5");
+		PlayToGameOver(Aside);
 		Assert.Contains("Score Added", Game.Run("tap PlayAgainButton"));
 		Assert.Equal(50f, PlayerPrefs.GetFloat("Score0"));
 		Assert.Equal("UIPanel", Game.CurrentScreen);
