@@ -174,17 +174,18 @@ public static class Program
 		return points[0];
 	}
 
-	static bool OnScreen(Transform t)
+	/// <summary>Where an active camera shows the object, or null when none does.</summary>
+	static Vector3? OnScreen(Transform t)
 	{
 		foreach (Camera c in Camera.allCameras)
 		{
 			Vector3 p = c.WorldToScreenPoint(t.position);
 			if (p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height)
 			{
-				return true;
+				return p;
 			}
 		}
-		return false;
+		return null;
 	}
 
 	/// <summary>The open screen, every label that an active camera shows, and the lives left.</summary>
@@ -197,18 +198,19 @@ public static class Program
 		foreach (GameObject go in Engine.objects)
 		{
 			Live live = go.active && go.inScene ? go.GetComponent<Live>() : null;
-			if (live != null && !live.rigidbody.useGravity && OnScreen(go.transform))
+			if (live != null && !live.rigidbody.useGravity && OnScreen(go.transform) != null)
 			{
 				lives++;
 			}
 			SpriteText label = go.active && go.inScene ? go.GetComponent<SpriteText>() : null;
-			if (label != null && label.text.Length > 0 && OnScreen(go.transform))
+			Vector3? at = label != null && label.text.Length > 0 ? OnScreen(go.transform) : null;
+			if (at != null)
 			{
 				Vector3 scale = go.transform.localScale;
 				string scaled = scale.x != 1 ? string.Format(CultureInfo.InvariantCulture, " (x{0:0.##})", scale.x) : "";
-				s.AppendLine("  " + go.name + scaled + ": " + label.text.Replace("\n", " | "));
+				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1:0},{2:0}]{3}: {4}", go.name, at.Value.x, at.Value.y, scaled, label.text.Replace("\n", " | ")));
 			}
-			if (go.name == "LanguageArt" && go.active && OnScreen(go.transform))
+			if (go.name == "LanguageArt" && go.active && OnScreen(go.transform) != null)
 			{
 				for (int i = 0; i < go.transform.childCount; i++)
 				{

@@ -100,6 +100,7 @@ public static class Scene
 
 		Transform m = mainMenu.transform;
 		GameObject title = Node("Title", m, 0, -0.566952f);
+		Add<SpriteText>(title).text = "FREE KICK";
 		labels["MainMenu2"] = Label("PlayLabel", MakeButton("PlayButton", m, 0, 0.3f, newGame).transform, 0, 0);
 		labels["MainMenu3"] = Label("HighScoresLabel", MakeButton("HighScoresButton", m, 0, 0.05f, highScores).transform, 0, 0);
 		Button moreGames = MakeButton("MoreGamesButton", m, 0, -0.2f);
@@ -265,7 +266,7 @@ public static class Scene
 		foreach (string child in new[] { "EN", "DE", "FR", "ES", "IT", "PT", "PO", "RU", "JA", "KO", "CH", "NL" })
 			Add<Renderer>(Node(child, art.transform, 0, 0)).gameObject.active = false;
 		GameObject cross = Node("RedCross", null, 1.25f, 100.9f, -0.5f);
-		Add<Renderer>(cross);
+		Add<SpriteText>(cross).text = "X";
 
 		// The pitch: goal line at x = 0, the goal mouth 2.4 wide and 0.8 high, shot at along +x.
 		GameObject goal = Node("Goal", null, 0.2f, 0.4f, 0);
