@@ -28,13 +28,13 @@ public class KickTests
 		Assert.Equal(KickState.Kick, KickBall.instance.kickState);
 		Rigidbody ball = KickBall.instance.ball.rigidbody;
 		Assert.True(Vector3.Dot(ball.velocity, KickBall.instance.ShootCamera.right) > 1);
-		Assert.True(GoalKeeperController.instance.goalKeeper.animation.IsPlaying("rzutLewo1"));
+		Assert.True(GoalKeeperController.instance.goalKeeper.animation["rzutLewo1"].playing);
 		Transform wall = LevelDefinitions.instance.stages[13].GuardsPosition;
 		Game.Run("wait 0.3");
-		Assert.True(wall.GetChild(0).animation.IsPlaying("jump"));
+		Assert.True(wall.GetChild(0).animation["jump"].playing);
 
 		Game.Run("wait 2.5", "swipe 480 100 480 600 0.33");
-		Assert.True(GoalKeeperController.instance.goalKeeper.animation.IsPlaying("rekaGora"));
+		Assert.True(GoalKeeperController.instance.goalKeeper.animation["rekaGora"].playing);
 		float fast = KickBall.instance.ball.rigidbody.velocity.y;
 		Game.Run("wait 2.5", "swipe 480 100 480 300 0.33");
 		Assert.True(fast > KickBall.instance.ball.rigidbody.velocity.y + 0.3f);
@@ -56,7 +56,7 @@ public class KickTests
 		MatchTests.StartMatch();
 		Assert.DoesNotContain("kick at", Game.Run("swipe 480 200 480 200 0.1", "swipe 480 100 480 400 0.03"));
 		Assert.Equal(KickState.WaitForKick, KickBall.instance.kickState);
-		Assert.False(GoalKeeperController.instance.goalKeeper.animation.IsPlaying("rekaGora"));
+		Assert.False(GoalKeeperController.instance.goalKeeper.animation["rekaGora"].playing);
 	}
 
 	[Fact]
@@ -104,11 +104,11 @@ public class KickTests
 			Game.Run(Aside, "wait 2.5");
 		Assert.Equal(5, LevelDefinitions.instance.currentStage);
 		Assert.Equal("Level 2", Game.Label("LevelBanner"));
-		Assert.True(KickBall.instance.ShootCamera.animation.IsPlaying("ShowOffAnimation"));
+		Assert.True(KickBall.instance.ShootCamera.animation["ShowOffAnimation"].playing);
 		Assert.True(KickBall.instance.ball == null);
 
 		Game.Run("swipe 480 300 480 300 0.1");
-		Assert.False(KickBall.instance.ShootCamera.animation.IsPlaying("ShowOffAnimation"));
+		Assert.False(KickBall.instance.ShootCamera.animation["ShowOffAnimation"].playing);
 		Assert.Equal(KickState.WaitForKick, KickBall.instance.kickState);
 		Assert.Equal("Level: 2", Game.Label("LevelLabel"));
 		Assert.Equal("Stage: 1/5", Game.Label("StageLabel"));

@@ -137,7 +137,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.Advance(FrameTime);
-			Input.BeginFrame();
 
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{

@@ -256,17 +256,6 @@ namespace UnityEngine
 			object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
 			return StartCoroutine((IEnumerator)m.Invoke(this, args));
 		}
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Engine.coroutines)
-			{
-				if (c.owner == this)
-				{
-					c.finished = true;
-				}
-			}
-		}
-
 		/// <summary>Calls the method after the given scaled time.</summary>
 		public void Invoke(string methodName, float time)
 		{

@@ -85,7 +85,6 @@ namespace UnityEngine
 		/// <summary>The host: a key goes down in the next frame.</summary>
 		public static void PressKey(KeyCode key) { keysDown.Add(key); }
 
-		internal static void BeginFrame() { }
 		internal static void EndFrame()
 		{
 			wasHeld = held;

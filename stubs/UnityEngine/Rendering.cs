@@ -94,13 +94,9 @@ namespace UnityEngine
 	{
 		static int nextId = 1;
 		int id;
-		public int width;
-		public int height;
 
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
 		{
-			this.width = width;
-			this.height = height;
 			id = nextId++;
 		}
 
@@ -219,8 +215,6 @@ namespace UnityEngine
 				return false;
 			}
 		}
-
-		public bool IsPlaying(string clipName) { return this[clipName] != null && this[clipName].playing; }
 
 		/// <summary>Stops the others; a clip already playing goes on without rewinding.</summary>
 		public bool Play(string clipName)
