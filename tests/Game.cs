@@ -21,6 +21,14 @@ public static class Game
 		Program.Start();
 	}
 
+	/// <summary>A later Play: the intro, skipped by a touch, then stage 1.</summary>
+	public static void StartMatch()
+	{
+		Start();
+		PlayerPrefs.SetFloat("FirstStart", 1);
+		Run("tap PlayButton", "tap StartButton", "wait 0.5", "swipe 480 300 480 300 0.1");
+	}
+
 	/// <summary>Runs the lines and returns what was printed meanwhile.</summary>
 	public static string Run(params string[] lines)
 	{

@@ -13,7 +13,7 @@ public class KickTests
 	/// <summary>A match of one kick and then five misses.</summary>
 	static void PlayToGameOver(string firstKick)
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		Game.Run(firstKick, "wait 2.5");
 		for (int i = 0; i < 5; i++)
 			Game.Run(FarRight, "wait 2.5");
@@ -22,7 +22,7 @@ public class KickTests
 	[Fact]
 	public void SwipeKicksWithItsSpeedAndSideAndTheKeeperAndWallAnswer()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		KickBall.instance.StartGame(LevelDefinitions.instance.stages[13]);
 		Assert.Contains("[Sound] kick at volume 0.50", Game.Run(FarRight));
 		Assert.Equal(KickState.Kick, KickBall.instance.kickState);
@@ -43,7 +43,7 @@ public class KickTests
 	[Fact]
 	public void CurvedSwipeCurlsTheBall()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		Game.Run("swipe 480 100 600 260 480 420 0.33");
 		Vector3 curl = KickBall.instance.ball.constantForce.force;
 		Game.Run("wait 2.5", "swipe 480 100 360 260 480 420 0.33");
@@ -53,7 +53,7 @@ public class KickTests
 	[Fact]
 	public void TapOrShortSwipeDoesNotKick()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		Assert.DoesNotContain("kick at", Game.Run("swipe 480 200 480 200 0.1", "swipe 480 100 480 400 0.03"));
 		Assert.Equal(KickState.WaitForKick, KickBall.instance.kickState);
 		Assert.False(GoalKeeperController.instance.goalKeeper.animation["rekaGora"].playing);
@@ -62,7 +62,7 @@ public class KickTests
 	[Fact]
 	public void GoalScoresFiftyWithTheCheerAndATargetHitAddsItsRing()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		float calm = KibiceAnimation.instance.FrameDelay;
 		string output = Game.Run(Centre, "wait 1.5");
 		Assert.Contains("[Sound] target", output);
@@ -78,7 +78,7 @@ public class KickTests
 	[Fact]
 	public void TargetRingsScoreByDistanceFromTheCentre()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		int[] expected = { 250, 200, 100, 50 };
 		float[] offsets = { 0.02f, 0.05f, 0.09f, 0.15f };
 		for (int i = 0; i < 4; i++)
@@ -99,7 +99,7 @@ public class KickTests
 	[Fact]
 	public void FifthGoalShowsTheLevelBannerWhichATouchSkips()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		for (int i = 0; i < 5; i++)
 			Game.Run(Aside, "wait 2.5");
 		Assert.Equal(5, LevelDefinitions.instance.currentStage);
@@ -117,7 +117,7 @@ public class KickTests
 	[Fact]
 	public void FixedStagesAreFollowedByRandomOnesAndTheLastEntryEndsTheGameWithABonus()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		LevelDefinitions levels = LevelDefinitions.instance;
 		Assert.Equal(25 + 1000 + 1, levels.stages.Count);
 		Assert.Equal(levels.targets[4].position, levels.stages[24].TargetPosition);
@@ -134,7 +134,7 @@ public class KickTests
 	[Fact]
 	public void MissesCostLivesUntilGameOver()
 	{
-		MatchTests.StartMatch();
+		Game.StartMatch();
 		Assert.Contains("[Sound] boo", Game.Run(FarRight, "wait 2.5"));
 		Assert.Equal(4, UI.instance.LivesValue);
 		Assert.True(UI.instance.lives[4].rigidbody.useGravity);

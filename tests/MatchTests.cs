@@ -7,14 +7,6 @@ public class MatchTests
 	const string Straight = "swipe 480 100 480 420 0.33";
 	const string FarRight = "swipe 480 100 800 300 0.33";
 
-	/// <summary>A later Play: the intro, skipped by a touch, then stage 1.</summary>
-	public static void StartMatch()
-	{
-		Game.Start();
-		PlayerPrefs.SetFloat("FirstStart", 1);
-		Game.Run("tap PlayButton", "tap StartButton", "wait 0.5", "swipe 480 300 480 300 0.1");
-	}
-
 	[Fact]
 	public void FirstPlayGoesToTheTutorialAfterFourSeconds()
 	{
@@ -73,7 +65,7 @@ public class MatchTests
 	[Fact]
 	public void PauseStopsTimeResumeGoesOnRestartAndMenuEndTheMatch()
 	{
-		StartMatch();
+		Game.StartMatch();
 		Game.Run(Straight, "tap PauseButton");
 		Assert.Equal("Pause", Game.CurrentScreen);
 		Vector3 ball = KickBall.instance.ball.position;

@@ -400,23 +400,23 @@ namespace UnityEngine
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>();
-			List<Component> copies = new List<Component>();
+			List<KeyValuePair<Component, Component>> copies = new List<KeyValuePair<Component, Component>>();
 			GameObject copy = CopyTree(source, map, copies);
 			copy.name = source.name + "(Clone)";
 			copy.transform.localPosition = position ?? source.transform.position;
 			copy.transform.localRotation = rotation ?? source.transform.rotation;
-			foreach (Component c in copies)
+			foreach (KeyValuePair<Component, Component> c in copies)
 			{
-				c.FillCopy((Component)map[c], map);
+				c.Value.FillCopy(c.Key, map);
 			}
-			foreach (Component c in copies)
+			foreach (KeyValuePair<Component, Component> c in copies)
 			{
-				AddBehaviour(c);
+				AddBehaviour(c.Value);
 			}
 			return (Object)map[original];
 		}
 
-		static GameObject CopyTree(GameObject source, Dictionary<object, object> map, List<Component> copies)
+		static GameObject CopyTree(GameObject source, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> copies)
 		{
 			GameObject copy = new GameObject(source.name);
 			copy.layer = source.layer;
@@ -434,12 +434,11 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				Component cc = c.CopyFor(map);
+				Component cc = c.CopyFor();
 				cc.destroyed = false;
 				copy.Attach(cc);
 				map[c] = cc;
-				map[cc] = c;
-				copies.Add(cc);
+				copies.Add(new KeyValuePair<Component, Component>(c, cc));
 			}
 			foreach (Transform child in source.transform.children)
 			{

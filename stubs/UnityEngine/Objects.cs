@@ -211,7 +211,7 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { owner.BroadcastMessage(methodName, options); }
 
 		/// <summary>The engine's own parts copy themselves whole; scripts copy their public fields.</summary>
-		internal virtual Component CopyFor(Dictionary<object, object> map) { return (Component)MemberwiseClone(); }
+		internal virtual Component CopyFor() { return (Component)MemberwiseClone(); }
 		internal virtual void FillCopy(Component original, Dictionary<object, object> map) { }
 	}
 
@@ -263,7 +263,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>A copy gets the public fields of the original; its private ones start fresh.</summary>
-		internal override Component CopyFor(Dictionary<object, object> map) { return (Component)Activator.CreateInstance(GetType()); }
+		internal override Component CopyFor() { return (Component)Activator.CreateInstance(GetType()); }
 		internal override void FillCopy(Component original, Dictionary<object, object> map)
 		{
 			foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))

@@ -39,7 +39,7 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) { pendingForce += force; }
 		public void AddTorque(Vector3 torque) { pendingTorque += torque; }
 
-		internal override Component CopyFor(Dictionary<object, object> map)
+		internal override Component CopyFor()
 		{
 			Rigidbody copy = (Rigidbody)MemberwiseClone();
 			copy.touching = new HashSet<Collider>();

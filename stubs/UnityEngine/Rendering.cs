@@ -272,7 +272,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal override Component CopyFor(Dictionary<object, object> map)
+		internal override Component CopyFor()
 		{
 			Animation copy = (Animation)MemberwiseClone();
 			copy.states = new Dictionary<string, AnimationState>();
