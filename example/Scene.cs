@@ -80,8 +80,6 @@ public static class Scene
 		return source;
 	}
 
-	static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0, v.z); }
-
 	/// <summary>Builds the whole scene; Engine.LoadScene then wakes it.</summary>
 	public static void Build()
 	{
@@ -281,7 +279,7 @@ public static class Scene
 		{
 			Quaternion turn = Quaternion.Euler(0, angle, 0);
 			Vector3 back = turn * new Vector3(-1, 0, 0);
-			Quaternion look = Quaternion.LookRotation(Flat(-back));
+			Quaternion look = Quaternion.LookRotation(-back);
 			GameObject spot = Node("CameraSpot" + cameraSpots.Count, null, 0, 0);
 			spot.transform.position = back * 3.36f + new Vector3(0, 0.3f, 0);
 			spot.transform.rotation = look;
