@@ -188,6 +188,7 @@ public class Button : MonoBehaviour
                 LastPressedTime = 0;
 
                 ButtonManager.instace.BlockInputEnd();
+                stateON = false;
                 if (animate)
                 {
                     OffState();

@@ -57,4 +57,13 @@ public class MenuTests
 		Game.Run("tap NewGameMenuButton");
 		Assert.Equal("MainMenu", Game.CurrentScreen);
 	}
+
+	[Fact]
+	public void AButtonThatDoesNotAnimateEndsItsPressOnce()
+	{
+		Game.Start();
+		Program.Find("PlayButton").GetComponent<Button>().animate = false;
+		Game.Run("tap PlayButton", "tap NewGameMenuButton", "wait 1");
+		Assert.Equal("MainMenu", Game.CurrentScreen);
+	}
 }
