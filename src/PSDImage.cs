@@ -239,12 +239,27 @@ public class PSDImage
                 int curinfoHeight = curInfo.ImageHeight;
                 int curInfoPixels = curinfoWidth * curinfoHeight;
 
-                // Channels are assumed stored as alpha, red, green, blue; channel_info types are
-                // not consulted.
-                byte[] alphaData = ReadLayerChannelData(reader, curinfoWidth, curinfoHeight);
-                byte[] redData = ReadLayerChannelData(reader, curinfoWidth, curinfoHeight);
-                byte[] greenData = ReadLayerChannelData(reader, curinfoWidth, curinfoHeight);
-                byte[] blueData = ReadLayerChannelData(reader, curinfoWidth, curinfoHeight);
+                // Each declared channel goes where its type says: -1 alpha, 0 red, 1 green, 2 blue.
+                // Others, such as a mask, are skipped by their size; with no alpha channel the
+                // layer is opaque.
+                byte[][] channelData = { null, new byte[0], new byte[0], new byte[0] };
+                for (int c = 0; c < curInfo.channels; c++)
+                {
+                    int type = curInfo.channel_info[c].type;
+                    if (type < -1 || type > 2)
+                        reader.Seek(curInfo.channel_info[c].size, SeekOrigin.Current);
+                    else
+                        channelData[type + 1] = ReadLayerChannelData(reader, curinfoWidth, curinfoHeight);
+                }
+                if (channelData[0] == null)
+                {
+                    channelData[0] = new byte[curInfoPixels];
+                    FillMemory(channelData[0], 255);
+                }
+                byte[] alphaData = channelData[0];
+                byte[] redData = channelData[1];
+                byte[] greenData = channelData[2];
+                byte[] blueData = channelData[3];
 
 				// Layers with no area read their channel headers but keep pixelData null.
 				if(curinfoWidth>0 && curinfoHeight>0){

@@ -25,14 +25,17 @@ public class PsdTests : IDisposable
 			b.Add((byte)(value >> (8 * i)));
 	}
 
-	static void Record(List<byte> b, int top, int left, int bottom, int right, string name, int[] channelSizes)
+	static readonly int[] Argb = { -1, 0, 1, 2 };
+
+	/// <summary>A layer record; a channel of type -2 (a mask) holds one raw byte.</summary>
+	static void Record(List<byte> b, int top, int left, int bottom, int right, string name, int[] types, int channelSize)
 	{
 		Big(b, top, 4); Big(b, left, 4); Big(b, bottom, 4); Big(b, right, 4);
-		Big(b, 4, 2);
-		for (int c = 0; c < 4; c++)
+		Big(b, types.Length, 2);
+		foreach (int type in types)
 		{
-			Big(b, c - 1, 2);
-			Big(b, channelSizes[c], 4);
+			Big(b, type, 2);
+			Big(b, type == -2 ? 3 : channelSize, 4);
 		}
 		b.AddRange(Encoding.ASCII.GetBytes("8BIMnorm"));
 		b.AddRange(new byte[] { 255, 0, 0, 0 });
@@ -46,9 +49,11 @@ public class PsdTests : IDisposable
 		for (int i = name.Length + 1; i < padded; i++) b.Add(0);
 	}
 
-	/// <summary>"bg": 2x2 raw channels; "logo": 3x2 at (1,1), RLE rows.</summary>
-	byte[] Make(int bitsPerChannel = 8, string signature = "8BPS")
+	/// <summary>"bg": 2x2 raw channels; "logo": 3x2 at (1,1), RLE rows. Channel data follows the types.</summary>
+	byte[] Make(int bitsPerChannel = 8, string signature = "8BPS", int[] bgTypes = null, int[] logoTypes = null)
 	{
+		bgTypes = bgTypes ?? Argb;
+		logoTypes = logoTypes ?? Argb;
 		List<byte> b = new List<byte>();
 		b.AddRange(Encoding.ASCII.GetBytes(signature));
 		Big(b, 1, 2); b.AddRange(new byte[6]); Big(b, 3, 2);
@@ -57,16 +62,20 @@ public class PsdTests : IDisposable
 		Big(b, 2, 4); b.AddRange(new byte[] { 9, 9 });
 		List<byte> layers = new List<byte>();
 		Big(layers, -2, 2);
-		Record(layers, 0, 0, 2, 2, "bg", new[] { 6, 6, 6, 6 });
-		Record(layers, 1, 1, 3, 4, "logo", new[] { 10, 10, 10, 10 });
-		for (int c = 0; c < 4; c++)
+		Record(layers, 0, 0, 2, 2, "bg", bgTypes, 6);
+		Record(layers, 1, 1, 3, 4, "logo", logoTypes, 10);
+		foreach (int type in bgTypes)
 		{
+			int c = type + 1;
 			Big(layers, 0, 2);
+			if (c < 0) { layers.Add(7); continue; }
 			for (int p = 0; p < 4; p++) layers.Add((byte)(10 * c + p));
 		}
-		for (int c = 0; c < 4; c++)
+		foreach (int type in logoTypes)
 		{
-			Big(layers, 1, 2);
+			int c = type + 1;
+			Big(layers, c < 0 ? 0 : 1, 2);
+			if (c < 0) { layers.Add(7); continue; }
 			Big(layers, 4, 2); Big(layers, 2, 2);
 			layers.AddRange(new byte[] { 2, (byte)(100 + c), (byte)(110 + c), (byte)(120 + c) });
 			layers.AddRange(new byte[] { 0xFE, (byte)(200 + c) });
@@ -102,6 +111,17 @@ public class PsdTests : IDisposable
 		// Row 0 literal, row 1 a run of three.
 		Assert.Equal(new byte[] { 113, 112, 111, 110 }, logo.pixelData[4..8]);
 		Assert.Equal(new byte[] { 203, 202, 201, 200 }, logo.pixelData[20..24]);
+	}
+
+	[Fact]
+	public void ChannelsAreReadByTheirDeclaredCountAndType()
+	{
+		// bg: five channels, the last a mask; logo: three, with no transparency.
+		PSDImage image = Load(Make(bgTypes: new[] { -1, 0, 1, 2, -2 }, logoTypes: new[] { 0, 1, 2 }));
+
+		Assert.Equal(new byte[] { 31, 21, 11, 1 }, image.Layers[0].pixelData[4..8]);
+		Assert.Equal(new byte[] { 113, 112, 111, 255 }, image.Layers[1].pixelData[4..8]);
+		Assert.Equal(new byte[] { 203, 202, 201, 255 }, image.Layers[1].pixelData[20..24]);
 	}
 
 	[Fact]
