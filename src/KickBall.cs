@@ -154,10 +154,8 @@ public class KickBall : MonoBehaviour {
 		RightVector = ShootCamera.right;
 		
 		KickStartTime = Time.time;
-		ball.rigidbody.constraints = RigidbodyConstraints.None;
 		
-		// Swipes with fewer than three samples are dropped, but the ball constraints have already
-		// been released above.
+		// Swipes with fewer than three samples are dropped, and the ball stays held on its spot.
 		if(TouchVectors.Count < 3)
 		{
 			kickState = KickState.WaitForKick;
@@ -168,6 +166,7 @@ public class KickBall : MonoBehaviour {
 			return;
 		}
 		
+		ball.rigidbody.constraints = RigidbodyConstraints.None;
 		MaxOdchylenie = MaxOdchylenieInScreenSize * Screen.width;
 
 		

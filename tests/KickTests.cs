@@ -54,9 +54,12 @@ public class KickTests
 	public void TapOrShortSwipeDoesNotKick()
 	{
 		Game.StartMatch();
+		Vector3 spot = KickBall.instance.ball.position;
 		Assert.DoesNotContain("kick at", Game.Run("swipe 480 200 480 200 0.1", "swipe 480 100 480 400 0.03"));
 		Assert.Equal(KickState.WaitForKick, KickBall.instance.kickState);
 		Assert.False(GoalKeeperController.instance.goalKeeper.animation["rekaGora"].playing);
+		Game.Run("wait 1");
+		Assert.Equal(spot, KickBall.instance.ball.position);
 	}
 
 	[Fact]
