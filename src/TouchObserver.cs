@@ -58,8 +58,8 @@ public class TouchObserver : MonoBehaviour {
 			if( itr.phase == TouchPhase.Began )
 				SendTouchSignals(itr);
 
-			//When a touch is finished
-			if( itr.phase == TouchPhase.Ended )
+			//When a touch is finished or cancelled
+			if( itr.phase == TouchPhase.Ended || itr.phase == TouchPhase.Canceled )
 				TouchFinished(itr);
 		}
 		
@@ -87,7 +87,7 @@ public class TouchObserver : MonoBehaviour {
 			//If the detected object is touchable
 			if (closestHit.collider.gameObject.layer == allowedLayer) {
 				// Dictionary.Add throws if the same finger id is already held, for example when no
-				// Ended phase arrived for it.
+				// Ended or Canceled phase arrived for it.
 				connectedColliders.Add((int)source.fingerId, closestHit.collider);
 				
 				//Look for a free touch and activate it
@@ -103,14 +103,14 @@ public class TouchObserver : MonoBehaviour {
 	void TouchFinished(Touch source) {
 		//If there is a connected collider with that fingerID
 		if (connectedColliders.ContainsKey(source.fingerId)) {
-			// The slot is found by collider, so two fingers on the same button share the first
-			// matching slot.
+			// The slot is found by collider among the active ones, so two fingers on the same
+			// button free one slot each.
 			int touchID = FindTouch(connectedColliders[source.fingerId]);
 			if(touchID >= 0) {
 				touches[touchID].SetInfo(connectedColliders[source.fingerId], mainCamera.ScreenToWorldPoint(source.position));
 				connectedColliders[source.fingerId].GetComponent<ButtonObserver>().OnTouchUp(touches[touchID]);
-				// Frees the slot; the collider reference is left in place, so FindTouch can still
-				// match an inactive slot.
+				// Frees the slot; the collider reference is left in place, but FindTouch skips
+				// inactive slots.
 				touches[touchID].active = false;
 			}
 			
@@ -172,7 +172,7 @@ public class TouchObserver : MonoBehaviour {
 	}
 	int FindTouch(Collider col) {
 		for(int count=0; count < 10; ++count)
-			if(touches[count].touchCollider == col)
+			if(touches[count].active && touches[count].touchCollider == col)
 				return count;
 		return -1;
 	}
