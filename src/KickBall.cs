@@ -229,7 +229,10 @@ public class KickBall : MonoBehaviour {
 		float A = 1;
 		
 		// The line from the origin to the last swipe point has slope A, and B is the perpendicular
-		// slope. A perfectly vertical or horizontal swipe makes A infinite or zero.
+		// slope. A last point exactly on an axis is moved off it a little, so that neither slope
+		// is infinite.
+		if(Last.x == 0) Last.x = 0.001f;
+		if(Last.y == 0) Last.y = 0.001f;
 		A = Last.y/Last.x;
 		
 		float B = 1;
