@@ -81,10 +81,10 @@ public class ButtonManager : MonoBehaviour
         switch (readType)
         {
             case ReadType.OnlyFirstHit:
-                // RaycastAll results are in no set order, so the first hit is not always the
-                // nearest.
+                // RaycastAll results are in no set order, so they are sorted to take the nearest.
                 if (hits.Length > 0)
                 {
+                    System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
                     Button button = hits[0].transform.GetComponent<Button>();
                     if (button != null)
                     {
