@@ -601,9 +601,9 @@ public class Localization : MonoBehaviour {
             case CustomText.PointsValue: return UI.instance.PointsValue.ToString();
             case CustomText.ScoresTexts: return HighScores.instance.GetPointsString();
             case CustomText.YourHighScoreValue: return HighScores.instance.GetMyBestHighScore(PlayerName.Text);
-            // Five stages make one level, shown starting at 1: for example currentStage 0 to 3
-            // gives Level 1, 4 to 8 gives Level 2, and 9 gives Level 3.
-            case CustomText.LevelPlusNumber: return data[GameController.instance.language][Text.Level] + " " + ((LevelDefinitions.instance.currentStage + 1) / 5 + 1);
+            // Five stages make one level, shown starting at 1: for example currentStage 0 to 4
+            // gives Level 1 and 5 to 9 gives Level 2.
+            case CustomText.LevelPlusNumber: return data[GameController.instance.language][Text.Level] + " " + (LevelDefinitions.instance.currentStage / 5 + 1);
             case CustomText.GameCenter: return "Web High Scores"; //without translation
             case CustomText.Restore: return "Restore"; //without translation
             // Unknown values return a visible marker string instead of throwing, so a missing case
