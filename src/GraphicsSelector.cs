@@ -48,8 +48,8 @@ public class GraphicsSelector : MonoBehaviour {
     {
         ipad3_game = null;
         ipad3_menu = null;
-        ipad3_rta = null;
         Destroy(ipad3_rta);
+        ipad3_rta = null;
     }
 
     public void LoadMenuBkg()
