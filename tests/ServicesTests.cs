@@ -13,7 +13,9 @@ public class ServicesTests
 	{
 		Game.Start();
 		Assert.True(Gree.Authorizer.IsAuthorized());
-		Assert.Contains("[Dashboard]", Game.Run("tap WebHighScoresButton"));
+		string dashboard = Game.Run("tap WebHighScoresButton");
+		Assert.Contains("[Dashboard]", dashboard);
+		Assert.Contains("leaderboard_id=free-kick-top", dashboard);
 		Assert.Contains("user_id=local-1", Game.Run("tap HighScoresButton", "tap WebHighScoresButton2"));
 	}
 
