@@ -49,7 +49,7 @@ public class PsdTests : IDisposable
 		for (int i = name.Length + 1; i < padded; i++) b.Add(0);
 	}
 
-	/// <summary>"bg": 2x2 raw channels; "logo": 3x2 at (1,1), RLE rows. Channel data follows the types.</summary>
+	/// <summary>"bg": 2x2 raw channels, a mask among them; "logo": 3x2 at (1,1), RLE rows. Data follows the types.</summary>
 	byte[] Make(int bitsPerChannel = 8, string signature = "8BPS", int[] bgTypes = null, int[] logoTypes = null)
 	{
 		bgTypes = bgTypes ?? Argb;
@@ -74,8 +74,7 @@ public class PsdTests : IDisposable
 		foreach (int type in logoTypes)
 		{
 			int c = type + 1;
-			Big(layers, c < 0 ? 0 : 1, 2);
-			if (c < 0) { layers.Add(7); continue; }
+			Big(layers, 1, 2);
 			Big(layers, 4, 2); Big(layers, 2, 2);
 			layers.AddRange(new byte[] { 2, (byte)(100 + c), (byte)(110 + c), (byte)(120 + c) });
 			layers.AddRange(new byte[] { 0xFE, (byte)(200 + c) });
