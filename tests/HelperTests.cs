@@ -9,7 +9,7 @@ public class Receiver : MonoBehaviour
 	void Ping() { calls++; }
 }
 
-// Jobs 22 and 24: the remove-ads texts, MyFunctions and Timer on the engine stand-in.
+// The remove-ads texts, MyFunctions and Timer on the engine stand-in.
 public class HelperTests
 {
 	public HelperTests()

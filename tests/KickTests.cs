@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 12: kicks, goals and targets, stages, lives, high scores.
+// Kicks, goals and targets, stages, lives, high scores.
 public class KickTests
 {
 	const string Straight = "swipe 480 100 480 420 0.33";

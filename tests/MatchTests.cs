@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 6, 7 and 13: starting a match, the tutorial, pause.
+// Starting a match, the tutorial, pause.
 public class MatchTests
 {
 	const string Straight = "swipe 480 100 480 420 0.33";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: the start and the way between the screens.
+// The start and the way between the screens.
 public class MenuTests
 {
 	[Fact]

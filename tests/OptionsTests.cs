@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 3, 4 and 5: language, volume and teams, from the Options and New Game screens.
+// Language, volume and teams, from the Options and New Game screens.
 public class OptionsTests
 {
 	[Fact]

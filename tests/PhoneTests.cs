@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 19, 20, 21 and 25: phone class, stadium, phone-language art, testScript.
+// Phone class, stadium, phone-language art, testScript.
 public class PhoneTests
 {
 	[Fact]

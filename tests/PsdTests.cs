@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// Job 23: a small layered image file, made here, read with raw and RLE channels.
+// A small layered image file, made here, read with raw and RLE channels.
 public class PsdTests : IDisposable
 {
 	readonly string path = Path.Combine(Path.GetTempPath(), "psdtest-" + Guid.NewGuid() + ".psd");

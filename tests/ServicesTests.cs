@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 14 to 18: leaderboard, rate popup, ad banner, restored purchases and the Back key.
+// Leaderboard, rate popup, ad banner, restored purchases and the Back key.
 public class ServicesTests
 {
 	static Vector3 Local(string name) { return Program.Find(name).transform.localPosition; }
