@@ -116,9 +116,9 @@ namespace MyFunctions
 		public static float NormalizeEulerAngle (float Angle)
 		{
 			while(Angle<0)
-				Angle+=(float)360;
+				Angle+=360;
 					
-			Angle = Angle % (float)360;
+			Angle = Angle % 360;
 			
 		
 			return Angle;
@@ -127,19 +127,19 @@ namespace MyFunctions
 		public static Vector3 NormalizeEulerAngle (Vector3 Angle)
 		{
 			while(Angle.x<0)
-				Angle.x+=(float)360;
+				Angle.x+=360;
 					
-			Angle.x = Angle.x % (float)360;
+			Angle.x = Angle.x % 360;
 			
 			while(Angle.y<0)
-				Angle.y+=(float)360;
+				Angle.y+=360;
 					
-			Angle.y = Angle.y % (float)360;
+			Angle.y = Angle.y % 360;
 			
 			while(Angle.z<0)
-				Angle.z+=(float)360;
+				Angle.z+=360;
 					
-			Angle.z = Angle.z % (float)360;
+			Angle.z = Angle.z % 360;
 			
 			
 		
@@ -152,13 +152,13 @@ namespace MyFunctions
 		/// </summary>
 		public static float NormalizeAngle (float Angle)
 		{
-			Angle = Angle / (2*Mathf.PI) * (float)360;
+			Angle = Angle / (2*Mathf.PI) * 360;
 			
 			
 			while(Angle<0)
-				Angle+=(float)360;
+				Angle+=360;
 					
-			Angle = Angle % (float)360;
+			Angle = Angle % 360;
 			
 		
 			return Angle;
@@ -166,25 +166,25 @@ namespace MyFunctions
 		
 		public static Vector3 NormalizeAngle (Vector3 Angle)
 		{
-			Angle.x = Angle.x / ( (float)2 * Mathf.PI) * (float)360;
-			while(Angle.x < (float)0)
-				Angle.x+=(float)360;
+			Angle.x = Angle.x / (2 * Mathf.PI) * 360;
+			while(Angle.x < 0)
+				Angle.x+=360;
 					
-			Angle.x = Angle.x % (float)360;
+			Angle.x = Angle.x % 360;
 			
 			
-			Angle.y = Angle.y / ((float)2 * Mathf.PI) * (float)360;
-			while(Angle.y < (float)0)
-				Angle.y+=(float)360;
+			Angle.y = Angle.y / (2 * Mathf.PI) * 360;
+			while(Angle.y < 0)
+				Angle.y+=360;
 					
-			Angle.y = Angle.y % (float)360;
+			Angle.y = Angle.y % 360;
 			
 			
-			Angle.z = Angle.z / ((float)2 * Mathf.PI) * (float)360;
-			while(Angle.z < (float)0)
-				Angle.z+=(float)360;
+			Angle.z = Angle.z / (2 * Mathf.PI) * 360;
+			while(Angle.z < 0)
+				Angle.z+=360;
 					
-			Angle.z = Angle.z % (float)360;
+			Angle.z = Angle.z % 360;
 			
 
 			return Angle;
@@ -199,8 +199,6 @@ namespace MyFunctions
 		public static Vector3 RotateVectorTowardRotation(Vector3 VectorToRotate,
 														 Quaternion Rotation)
 		{
-			Vector3 ReturnedVector = Vector3.zero;
-
 			if (DummyTransform == null)
 			{
 				DummyTransform = new GameObject().transform;
@@ -225,11 +223,7 @@ namespace MyFunctions
 				
 			DummyTransform.rotation = Rotation;
 			
-			ReturnedVector = RotatingTransform.position;
-
-
-
-			return ReturnedVector;
+			return RotatingTransform.position;
 		}
 		
 		
@@ -238,8 +232,7 @@ namespace MyFunctions
 		/// </summary>
 		public static Vector3 GetLastElementList(List<Vector3> CurrentList)
 		{
-			Vector3 currentVector = CurrentList[(CurrentList.Count - 1)];
-			return currentVector;
+			return CurrentList[CurrentList.Count - 1];
 		}
 	}
 	
