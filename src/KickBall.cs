@@ -291,20 +291,20 @@ public class KickBall : MonoBehaviour {
 	float CountSpeed()
 	{
 		float LastDistance;
-		float Time;
+		float SwipeTime;
 		
 		
-		Time = UnityEngine.Time.time - TouchReadStartTime;
+		SwipeTime = Time.time - TouchReadStartTime;
 		
 		// Swipe time is clamped so that very fast or slow swipes cannot push speed past the
 		// bounds. The multiplier is always between ForceMin and ForceMax.
-		Time = Mathf.Max(MinKickTime, Mathf.Min(MaxKickTime, Time));
+		SwipeTime = Mathf.Max(MinKickTime, Mathf.Min(MaxKickTime, SwipeTime));
 		
 		LastDistance = Vector3.Distance(Vector3.zero, MyFunctions.MyFunctions.GetLastElementList(TouchVectors));
 		
 		// Distance is measured in screen heights per second. With a height of 480, 240 pixels in
 		// 0.5 s gives 1.0, so the speed is 1 + 1*0.33 = 1.33.
-		LastDistance = (LastDistance / Screen.height)/Time;
+		LastDistance = (LastDistance / Screen.height)/SwipeTime;
 		
 		float speed = Mathf.Min(Mathf.Max(ForceMin,(ForceMin+LastDistance*ForceMultiplier)),ForceMax);
 

@@ -11,11 +11,7 @@ public class Timer
 	
 	public float GetTimer ()
 	{
-		float Time;
-		
-		Time = UnityEngine.Time.time - BeginingTime;
-		
-		return Time;
+		return Time.time - BeginingTime;
 	}
 	
 	/// <summary>
@@ -23,7 +19,7 @@ public class Timer
 	/// </summary>
 	public bool TimerExcededTime (float value) 
 	{
-		if (UnityEngine.Time.time - BeginingTime > value) 
+		if (Time.time - BeginingTime > value) 
 		{
 			return true;
 		}
