@@ -27,8 +27,6 @@ public class GraphicsSelector : MonoBehaviour {
 	public string loadedLevelName;
     private void Awake()
     {
-        int w = Screen.width;
-        int h = Screen.height;
         loadedLevelName = Application.loadedLevelName;
         // This first value is replaced below, so the textures loaded are always those for IPHONE4.
         actType = DeviceType.IPAD2;

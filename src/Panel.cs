@@ -1,11 +1,9 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class Panel : MonoBehaviour {
 
 	public SpriteText text;
 	public SpriteText text2;
-	static Dictionary<string,int> ak;
 	bool firstShow = true;
 	
 	// Use this for initialization
