@@ -97,7 +97,7 @@ public class LayerInfo
         }
         else
         {
-            croppedData = new byte[(int) (cropWidth * cropHeight * 4)];
+            croppedData = new byte[cropWidth * cropHeight * 4];
 
             int src_y, cropped_x, cropped_y;
 

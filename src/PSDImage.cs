@@ -40,7 +40,7 @@ public class PSDImage
     /// </summary>
     private byte[] DecompressPSD(byte[] input, int offset, int width, int height)
     {
-        long bytesToDecode = (long)(width*height);
+        long bytesToDecode = width*height;
         int n, idx;
         byte aux;
         int dst=0;
@@ -117,7 +117,7 @@ public class PSDImage
             reader = null;
         }
 
-        if (reader is object)
+        if (reader != null)
         {
             header = new PSDHeader();
             LayerInfo[] local_layers = null;
@@ -221,13 +221,13 @@ public class PSDImage
                 curInfo.extra_data = reader.ReadUInt32();
 				// Start of the extra data block; the layer name is read inside it, then the reader
 				// jumps to its end by the declared length.
-				long tmp = reader.BaseStream.Position;
+				long extraDataStart = reader.BaseStream.Position;
                 curInfo.layer_mask_data = reader.ReadUInt32();
                 reader.Seek(curInfo.layer_mask_data, SeekOrigin.Current);
                 curInfo.layer_blending_ranges_data = reader.ReadUInt32();
                 reader.Seek(curInfo.layer_blending_ranges_data, SeekOrigin.Current);
                 curInfo.layer_name = reader.ReadString();
-                reader.Seek(tmp, SeekOrigin.Begin);
+                reader.Seek(extraDataStart, SeekOrigin.Begin);
                 reader.Seek(curInfo.extra_data, SeekOrigin.Current);
             }
 
@@ -274,17 +274,16 @@ public class PSDImage
                     for (uint pixel = 0; pixel < curInfoPixels; pixel++)
                     {
                         const uint numChannels = 4;
-                        const uint RED_CHANNEL = 3;
-                        const uint BLUE_CHANNEL = 2;
+                        const uint ALPHA_CHANNEL = 3;
+                        const uint RED_CHANNEL = 2;
                         const uint GREEN_CHANNEL = 1;
-                        const uint ALPHA_CHANNEL = 0;
+                        const uint BLUE_CHANNEL = 0;
 
-                        // Bytes per pixel come out in blue, green, red, alpha order, despite the
-                        // constant names.
-                        curInfo.pixelData[numChannels * pixel + RED_CHANNEL] = alphaData[pixel];
-                        curInfo.pixelData[numChannels * pixel + BLUE_CHANNEL] = redData[pixel];
+                        // Bytes per pixel come out in blue, green, red, alpha order.
+                        curInfo.pixelData[numChannels * pixel + ALPHA_CHANNEL] = alphaData[pixel];
+                        curInfo.pixelData[numChannels * pixel + RED_CHANNEL] = redData[pixel];
                         curInfo.pixelData[numChannels * pixel + GREEN_CHANNEL]     = greenData[pixel];
-                        curInfo.pixelData[numChannels * pixel + ALPHA_CHANNEL]      = blueData[pixel];
+                        curInfo.pixelData[numChannels * pixel + BLUE_CHANNEL]      = blueData[pixel];
                     }
                 }
             }

@@ -44,9 +44,9 @@ public class PSDLayerImportSettings : ToolsSettings
 
 		}
 		//will create 
-		PSDLayerSettings nulllayer = new PSDLayerSettings(layerName);
-		layers.Add(nulllayer);
-		return nulllayer;
+		PSDLayerSettings newLayer = new PSDLayerSettings(layerName);
+		layers.Add(newLayer);
+		return newLayer;
 	}
 	/// <summary>
 	/// Replaces the first entry with that name or appends. Always returns null and overwrites
