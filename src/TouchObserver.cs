@@ -88,7 +88,7 @@ public class TouchObserver : MonoBehaviour {
 			if (closestHit.collider.gameObject.layer == allowedLayer) {
 				// Dictionary.Add throws if the same finger id is already held, for example when no
 				// Ended or Canceled phase arrived for it.
-				connectedColliders.Add((int)source.fingerId, closestHit.collider);
+				connectedColliders.Add(source.fingerId, closestHit.collider);
 				
 				//Look for a free touch and activate it
 				int touchID = this.FindAvailableTouch();
