@@ -155,7 +155,7 @@ public class Button : MonoBehaviour
     void OffState()
     {
         stateON = false;
-        OffRenderer.transform.localScale = new Vector3(1, 1, 1);
+        OffRenderer.transform.localScale = Vector3.one;
     }
     float previousUpdateFixedTime;
     /// <summary>
@@ -184,7 +184,7 @@ public class Button : MonoBehaviour
             // End of animation: the scale is reset, input is released and EOnPressEnd is raised.
             if (OffRenderer.transform.localScale.x > 1)
             {
-                OffRenderer.transform.localScale = new Vector3(1, 1, 1);
+                OffRenderer.transform.localScale = Vector3.one;
                 LastPressedTime = 0;
 
                 ButtonManager.instace.BlockInputEnd();

@@ -86,7 +86,7 @@ public class ButtonDrager : MonoBehaviour {
         Vector3 cameraPosition;
         if (myCamera.isOrthoGraphic)
         {
-            cameraPosition = myCamera.ScreenToWorldPoint(Input.mousePosition + new Vector3(0, 0, 1));
+            cameraPosition = myCamera.ScreenToWorldPoint(Input.mousePosition + Vector3.forward);
         }
         else
         {

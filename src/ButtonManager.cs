@@ -57,7 +57,7 @@ public class ButtonManager : MonoBehaviour
         Vector3 cameraPosition;
         if (camera.isOrthoGraphic)
         {
-            cameraPosition = camera.ScreenToWorldPoint(Input.mousePosition + new Vector3(0, 0, 1));
+            cameraPosition = camera.ScreenToWorldPoint(Input.mousePosition + Vector3.forward);
         }
         else
         {

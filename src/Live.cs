@@ -15,6 +15,6 @@ public class Live : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Spins one degree per frame, so the speed depends on frame rate.
-		transform.Rotate(new Vector3(0,1,0));
+		transform.Rotate(Vector3.up);
 	}
 }

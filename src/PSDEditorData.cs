@@ -33,6 +33,6 @@ public class PSDEditorData : ToolsSettings
     public string atlasesPath = "Atlases";
     public string modelsPath = "Atlases/Models";
     public string newObjectHandler = string.Empty;
-    public Vector3 offset = new Vector3(0f , 0f , 0f);
+    public Vector3 offset = Vector3.zero;
     public bool overrideTextureFormat = true;
 }
