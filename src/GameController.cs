@@ -193,7 +193,7 @@ public class GameController : MonoBehaviour
         SwitchLanguage(lang);
     }
 
-    public void RestoreFunc(Camera Restore)
+    public void RestoreFunc(Camera PressedCamera)
     {
         Sruginy.instance.Restore();
     }
